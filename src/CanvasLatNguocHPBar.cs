@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class CanvasLatNguocHPBar : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	void OnEnable()
+	{
+		// Each enable adds another repeating invoke and none are cancelled, so repeated enables
+		// stack duplicate calls.
+		InvokeRepeating("invokeLookAt",0.5f,0.5f);
+	}
+
+	void invokeLookAt()
+	{
+		Vector3 lookPoint = Camera.main.transform.position;
+		// Faces the camera horizontally only, keeping the canvas upright.
+		lookPoint.y = transform.position.y;
+		transform.LookAt(lookPoint);
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+using Com.Google.Android.Gms.Common.Api;
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+  // Signature: com.google.android.gms.games.stats.Stats
+  public interface Stats
+  {
+    /// <summary>
+    /// Returns a pending result; the stats arrive later, not on return.
+    /// </summary>
+    PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+  }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Static fields keep their values across scene loads but are not saved between launches.
+/// </summary>
+public class Utils{
+
+    public static int statePlayer = 0;
+
+    public static int waveCurrent;
+
+    public static int numMonsterKill;
+
+    public static int numKillScore;
+
+    public static bool gamePause;
+
+    public static bool gameRun;
+
+    public static bool isSpin;
+}
