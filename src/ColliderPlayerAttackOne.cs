@@ -1,9 +1,4 @@
 using UnityEngine;
-public enum AttackColliderCategory
-{
-    Melee,
-    Range
-}
 
 /// <summary>
 /// Hit box of the first attack. It deals light damage to monsters and the same amount to towers,
