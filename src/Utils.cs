@@ -18,4 +18,15 @@ public class Utils{
     public static bool gameRun;
 
     public static bool isSpin;
+
+    // Stances read against statePlayer, so each takes the StatePlayer number it stands for;
+    // LvUp has none, so a number of its own.
+    public enum State_Player
+    {
+        Normal = 1,
+        Attack = 5,
+        Run = 11,
+        Skill = 12,
+        LvUp = 100
+    }
 }
