@@ -363,7 +363,7 @@ namespace UnityEngine
         {
             for (Type t = from.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if ((t.Assembly == engine || f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized)
+                    if ((t.Assembly == engine || f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsDefined(typeof(NonSerializedAttribute)))
                         f.SetValue(to, CopyValue(f.GetValue(from), map));
         }
 
@@ -395,7 +395,7 @@ namespace UnityEngine
                     return d;
             }
             Type type = value.GetType();
-            if (type.IsValueType || !(type.IsSerializable || type.Assembly == engine))
+            if (type.IsValueType || !(type.IsDefined(typeof(SerializableAttribute)) || type.Assembly == engine))
                 return value;
             object copy = Activator.CreateInstance(type, true);
             CopyFields(value, copy, map);
