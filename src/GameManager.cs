@@ -12,6 +12,7 @@ public class GameManager : MonoBehaviour
         Utils.gameRun = false;
         Utils.gamePause = false;
         Utils.numMonsterKill = 0;
+        Utils.numKillScore = 0;
         Utils.statePlayer = (int)Utils.State_Player.Normal;
         // Play resumes from the saved best wave rather than from zero.
         Utils.waveCurrent = DataGame.getI("wave");

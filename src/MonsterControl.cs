@@ -97,10 +97,9 @@ public class MonsterControl : MonoBehaviour
         // numKillScore is never reset here and keeps counting across waves.
         Utils.numKillScore++;
 
-        if (Utils.numMonsterKill >= DataGame.getI("HIGHT_KILL"))
+        if (Utils.numKillScore >= DataGame.getI("HIGHT_KILL"))
         {
-            // Stores numKillScore as the record whenever numMonsterKill has reached the stored
-            // value.
+            // Stores numKillScore as the record whenever it has reached the stored value.
             DataGame.setI("HIGHT_KILL",Utils.numKillScore);
             // An achievement is sent only when the stored record lands exactly on one of these
             // counts.

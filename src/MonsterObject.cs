@@ -94,6 +94,7 @@ public class MonsterObject : MonoBehaviour {
         // Category 2 with armor 30 gives 4 - 1 = 3.
         monsterMove.TakeDamage(Mathf.Clamp(categoryAttack*2 - dtoMonster.armor / 30f, 1f, 3f));
         dtoMonster.hpCurrent -= takedamage;
+        uiCanvasWorldMonster.SetFlyText((int)takedamage);
         uiCanvasWorldMonster.setValue(dtoMonster.hpCurrent, dtoMonster.hpMax);
         monsterMove.stateMonster = (int)StateMonster.TAKEDAMAGE;
 
