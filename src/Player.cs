@@ -63,10 +63,11 @@ using System.Collections;
 
     /// <summary>
     /// Once gameRun is false, further hits are ignored, so death and LoseGame fire only once.
+    /// The shield gift ignores them too while it lasts.
     /// </summary>
     public void TakeDamage(float takedamage)
     {
-        if (!Utils.gameRun)
+        if (!Utils.gameRun || bNotDie)
             return;
 
         effect_Player_Control.setActionEffectBlood();
@@ -83,6 +84,9 @@ using System.Collections;
             // gameRun is cleared before the death state and event, so all hit handlers stop at
             // once.
             Utils.gameRun = false;
+            // The dead player does not return to idle.
+            if (watingIdle != null)
+                StopCoroutine(watingIdle);
 
             if (numDie == 0)
             {

@@ -49,7 +49,11 @@ namespace Plugin
             else
             {
                 if (this != _instance)
+                {
+                    // The surviving instance updates this scene's panel from now on.
+                    _instance.panelInfo = panelInfo;
                     Destroy(this.gameObject);
+                }
             }
         }
 

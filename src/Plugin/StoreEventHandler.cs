@@ -12,8 +12,8 @@ namespace Plugin
     public class StoreEventHandler : MonoBehaviour
     {
         /// <summary>
-        /// Every handler is attached here to the static StoreEvents, and nothing in this class
-        /// removes them.
+        /// Every handler is attached here to the static StoreEvents; a destroyed copy removes its
+        /// purchase handler, so a purchase is paid once.
         /// </summary>
         public StoreEventHandler()
         {
@@ -37,6 +37,11 @@ namespace Plugin
             StoreEvents.OnUnexpectedStoreError += onUnexpectedStoreError;
             StoreEvents.OnIabServiceStarted += onIabServiceStarted;
             StoreEvents.OnIabServiceStopped += onIabServiceStopped;
+        }
+
+        void OnDestroy()
+        {
+            StoreEvents.OnMarketPurchase -= onMarketPurchase;
         }
 
         public void onUnexpectedStoreError(int errorCode)

@@ -83,19 +83,20 @@ namespace UnityEngine
     }
 
     // Clips registered by the scene: one named after a state plays on Play(name), one named "param=value" when that
-    // parameter is set to that value, the default one each time the object is enabled; at its end the clip's event
+    // parameter is set to that value, the default one each time the object is enabled; at its end (each loop, for a looping
+    // clip) the clip's event
     // function is sent to the object, as Unity's animation events are.
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, Tuple<float, string>> clips = new Dictionary<string, Tuple<float, string>>();
+        readonly Dictionary<string, Tuple<float, string, bool>> clips = new Dictionary<string, Tuple<float, string, bool>>();
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         string defaultClip;
         float elapsed;
         public string playing { get; private set; }
 
-        public void AddClip(string name, float length, string eventFunction = null, bool isDefault = false)
+        public void AddClip(string name, float length, string eventFunction = null, bool isDefault = false, bool loop = false)
         {
-            clips[name] = Tuple.Create(length, eventFunction);
+            clips[name] = Tuple.Create(length, eventFunction, loop);
             if (isDefault)
                 defaultClip = name;
         }
@@ -104,7 +105,7 @@ namespace UnityEngine
 
         public void Play(string stateName, int layer, float normalizedTime)
         {
-            if (!clips.TryGetValue(stateName, out Tuple<float, string> clip))
+            if (!clips.TryGetValue(stateName, out Tuple<float, string, bool> clip))
                 return;
             playing = stateName;
             elapsed = normalizedTime * clip.Item1;
@@ -136,10 +137,12 @@ namespace UnityEngine
             if (playing == null)
                 return;
             elapsed += dt;
-            Tuple<float, string> clip = clips[playing];
+            Tuple<float, string, bool> clip = clips[playing];
             if (elapsed < clip.Item1)
                 return;
-            playing = null;
+            elapsed -= clip.Item1;
+            if (!clip.Item3)
+                playing = null;
             if (clip.Item2 != null)
                 gameObject.SendMessage(clip.Item2);
         }

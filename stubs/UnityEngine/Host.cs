@@ -99,16 +99,16 @@ namespace UnityEngine
                 if (!c.done && c.waitFor is WaitForEndOfFrame && c.endPhase < endPhases)
                     Step(c);
             coroutines.RemoveAll(c => c.done);
-            foreach (Tuple<Object, float> d in destroyQueue.Where(d => d.Item2 <= Time.time).ToArray())
-            {
-                destroyQueue.Remove(d);
-                DestroyNow(d.Item1);
-            }
             if (pendingLoad != null)
             {
                 string scene = pendingLoad;
                 pendingLoad = null;
                 LoadScene(scene);
+            }
+            foreach (Tuple<Object, float> d in destroyQueue.Where(d => d.Item2 <= Time.time).ToArray())
+            {
+                destroyQueue.Remove(d);
+                DestroyNow(d.Item1);
             }
         }
 
