@@ -143,10 +143,13 @@ public class MonsterMove : MonoBehaviour
     public void TakeDamage(float speedTakeDamage)
     {
         this.speedTakeDamage = speedTakeDamage;
+        // The agent holds still while the hit pushes the monster back.
+        navMeshAgent.Stop();
     }
 
     public void ResumeTakeDamage()
     {
+        navMeshAgent.Resume();
     }
 
     IEnumerator watingAttackDelay(float second)
