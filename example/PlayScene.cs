@@ -247,7 +247,7 @@ static class PlayScene
 
         tower.bullet = Kit.Add<TowerBullet>(tower.transform, "bullet", false);
         tower.bullet.transform.localPosition = new Vector3(0, 3, 0);
-        Kit.Sphere(tower.bullet.gameObject, 0.5f, true);
+        Kit.Sphere(tower.bullet.gameObject, 1f, true);
 
         tower.towerHP = Kit.Add<TowerHPSlider>(tower.transform, "towerHP");
         tower.towerHP.transform.localPosition = new Vector3(0, 5, 0);
