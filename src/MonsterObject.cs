@@ -86,6 +86,10 @@ public class MonsterObject : MonoBehaviour {
             return;
         }
 
+        // The double damage gift doubles every hit while it lasts.
+        if (Player.instance.bX2Dmg)
+            takedamage *= 2;
+
         UIGamePlay.instance.SetCombo();
 
         effectMonsterControl.setActionEffectHit(transform.position + Vector3.up*2f);

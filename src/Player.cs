@@ -23,7 +23,7 @@ using System.Collections;
       public PanelInfoPlayer panelInfoPlayer;
 
       bool bNotDie = false;
-      bool bX2Dmg = false;
+      public bool bX2Dmg = false;
 
       public Effect_Player_Control effect_Player_Control;
 

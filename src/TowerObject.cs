@@ -42,7 +42,7 @@ public class TowerObject : MonoBehaviour
 
     public void TakeDamage(float value)
     {
-        HPCurrent -= value;
+        HPCurrent -= Player.instance.bX2Dmg ? value * 2 : value;
         // HP is clamped at zero so the bar never shows a negative width.
         if (HPCurrent <= 0)
         {

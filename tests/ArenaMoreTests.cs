@@ -237,6 +237,9 @@ public class ArenaMoreTests : GameTest
         Assert.True(e.effectCoin.activeSelf);
         p.SetGiftReward((int)CategoryGift.X2Attack, 1);
         Assert.True(e.effectX2Dmg.activeSelf);
+        TowerObject tower = Get<TowerObject>("TowerObject1");
+        tower.TakeDamage(20f);
+        Assert.Equal(tower.maxHP - 40f, tower.HPCurrent);
         p.SetGiftReward((int)CategoryGift.Shield, 1);
         Assert.True(e.effectNotLoseHp.activeSelf);
         Assert.Equal(new[] { "clipCollectHP", "clipCollectCritialDmg", "clipCollectExp", "clipCollectCoin", "clipCollectX2Dmg", "clipCollectShield" },

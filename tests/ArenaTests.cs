@@ -189,7 +189,7 @@ public class ArenaTests : GameTest
             Host.Wait(0.85f);
         }
         Assert.Equal(5, pool.childCount);
-        Assert.Single(Enumerable.Range(0, 5).Where(i => pool.GetChild(i).gameObject.activeSelf));
+        Assert.Single(Enumerable.Range(0, 5), i => pool.GetChild(i).gameObject.activeSelf);
     }
 
     [Fact]
