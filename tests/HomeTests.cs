@@ -138,6 +138,19 @@ public class HomeTests : GameTest
     }
 
     [Fact]
+    public void GemsBoughtAfterReturningToTheMenuArePaidOnceAndShown()
+    {
+        StartArena("DATA_GEM", 3);
+        Run("tap PanelInfoGame ButtonPauseGame");
+        Run("tap PanelPauseGame ButtonMenu");
+        Host.Wait(0.1f);
+        SoomlaStore.SetMarketPaid(true);
+        Run("tap PanelTopInfo ButtonAddGem");
+        Assert.Equal(23, DataGame.getI("DATA_GEM"));
+        Assert.Equal("23", TextOf("txtGem"));
+    }
+
+    [Fact]
     public void Job06_DailySpin()
     {
         Start("DATETIME_SPIN", DateTime.Now.AddHours(-30).ToString());
