@@ -5,14 +5,10 @@ namespace Soomla.Store
 {
     public abstract class VirtualItem
     {
-        public string Name;
-        public string Description;
         public string ItemId;
 
         protected VirtualItem(string name, string description, string itemId)
         {
-            Name = name;
-            Description = description;
             ItemId = itemId;
         }
     }
@@ -28,37 +24,18 @@ namespace Soomla.Store
 
     public class PurchaseWithMarket : PurchaseType
     {
-        public string ProductId;
-        public double Price;
-
-        public PurchaseWithMarket(string productId, double price)
-        {
-            ProductId = productId;
-            Price = price;
-        }
+        public PurchaseWithMarket(string productId, double price) { }
     }
 
     public abstract class PurchasableVirtualItem : VirtualItem
     {
-        public PurchaseType PurchaseType;
-
-        protected PurchasableVirtualItem(string name, string description, string itemId, PurchaseType purchaseType) : base(name, description, itemId)
-        {
-            PurchaseType = purchaseType;
-        }
+        protected PurchasableVirtualItem(string name, string description, string itemId, PurchaseType purchaseType) : base(name, description, itemId) { }
     }
 
     public class VirtualCurrencyPack : PurchasableVirtualItem
     {
-        public int CurrencyAmount;
-        public string CurrencyItemId;
-
         public VirtualCurrencyPack(string name, string description, string itemId, int currencyAmount, string currencyItemId, PurchaseType purchaseType)
-            : base(name, description, itemId, purchaseType)
-        {
-            CurrencyAmount = currencyAmount;
-            CurrencyItemId = currencyItemId;
-        }
+            : base(name, description, itemId, purchaseType) { }
     }
 
     public abstract class VirtualGood : PurchasableVirtualItem
@@ -83,13 +60,6 @@ namespace Soomla.Store
 
     public class VirtualCategory
     {
-        public string Name;
-        public List<string> GoodItemIds;
-
-        public VirtualCategory(string name, List<string> goodItemIds)
-        {
-            Name = name;
-            GoodItemIds = goodItemIds;
-        }
+        public VirtualCategory(string name, List<string> goodItemIds) { }
     }
 }

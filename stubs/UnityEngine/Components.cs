@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -46,11 +45,7 @@ namespace UnityEngine
         internal Vector3 Half => Vector3.Scale(size, transform.lossyScale) * 0.5f;
     }
 
-    public class Rigidbody : Component
-    {
-        public bool isKinematic;
-        public bool useGravity = true;
-    }
+    public class Rigidbody : Component { }
 
     // Moves its object straight toward the destination at speed, facing its way.
     public class NavMeshAgent : Behaviour
@@ -89,7 +84,6 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         readonly Dictionary<string, Tuple<float, string, bool>> clips = new Dictionary<string, Tuple<float, string, bool>>();
-        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         string defaultClip;
         float elapsed;
         public string playing { get; private set; }
@@ -113,20 +107,15 @@ namespace UnityEngine
 
         void SetParameter(string name, object value)
         {
-            parameters[name] = value;
             Play(name + "=" + Convert.ToString(value, CultureInfo.InvariantCulture));
         }
 
         public void SetBool(string name, bool value) => SetParameter(name, value);
         public void SetInteger(string name, int value) => SetParameter(name, value);
         public void SetFloat(string name, float value) => SetParameter(name, value);
-        public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && (bool)v;
-        public int GetInteger(string name) => parameters.TryGetValue(name, out object v) ? (int)v : 0;
-        public float GetFloat(string name) => parameters.TryGetValue(name, out object v) ? (float)v : 0f;
 
         internal override void EngineEnable()
         {
-            parameters.Clear();
             playing = null;
             if (defaultClip != null)
                 Play(defaultClip);
@@ -153,7 +142,6 @@ namespace UnityEngine
     {
         public string playing;
         public void CrossFade(string animation) => playing = animation;
-        public void Play(string animation) => playing = animation;
     }
 
     public class AudioClip : Object { }
@@ -192,7 +180,5 @@ namespace UnityEngine
     public class SpriteRenderer : Component
     {
         public Sprite sprite;
-        public Color color = Color.white;
-        public bool enabled = true;
     }
 }

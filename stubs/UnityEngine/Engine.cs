@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 
 namespace UnityEngine
@@ -11,19 +10,17 @@ namespace UnityEngine
     {
         public static float deltaTime, unscaledDeltaTime, time, unscaledTime;
         public static float timeScale = 1f;
-        public static int frameCount => Host.frameCount;
     }
 
     // The mouse, set by the host through Press, Move and Release.
     public static class Input
     {
         static bool held;
-        static int downFrame = -1, upFrame = -1;
+        static int downFrame = -1;
 
         public static Vector3 mousePosition { get; private set; }
         public static bool GetMouseButtonDown(int button) => button == 0 && held && Host.frameCount == downFrame;
         public static bool GetMouseButton(int button) => button == 0 && held;
-        public static bool GetMouseButtonUp(int button) => button == 0 && !held && Host.frameCount == upFrame;
 
         public static void Press(Vector3 position)
         {
@@ -36,7 +33,6 @@ namespace UnityEngine
 
         public static void Release()
         {
-            upFrame = held ? Host.frameCount + 1 : -1;
             held = false;
         }
     }
@@ -56,10 +52,8 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.Error.WriteLine(message);
-        public static void LogWarning(object message) => Console.Error.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
         public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
     }
 
     public static class Application
@@ -111,8 +105,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => Set(key, value);
         public static void SetFloat(string key, float value) => Set(key, value);
         public static void SetString(string key, string value) => Set(key, value);
-        public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteKey(string key) { Values.Remove(key); Save(); }
 
         public static void DeleteAll()
         {
@@ -127,7 +119,7 @@ namespace UnityEngine
         }
     }
 
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum TextAnchor { UpperLeft }
 
     public class GUIStyleState
     {
@@ -144,7 +136,6 @@ namespace UnityEngine
     // The labels of a frame are kept for the host to print.
     public static class GUI
     {
-        public static void Label(Rect position, string text) => Host.Labels.Add(text);
         public static void Label(Rect position, string text, GUIStyle style) => Host.Labels.Add(text);
     }
 }

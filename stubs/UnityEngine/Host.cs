@@ -317,14 +317,14 @@ namespace UnityEngine
         }
 
         // Instantiate: clones the hierarchy, copies serialized fields and points references inside it at the clones.
-        internal static Object Clone(Object original, Tuple<Vector3, Quaternion> pose)
+        internal static Object Clone(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject source = original is Component oc ? oc.gameObject : (GameObject)original;
             Dictionary<object, object> map = new Dictionary<object, object>();
             GameObject copy = CloneObject(source, map);
             copy.name = source.name + "(Clone)";
-            copy.transform.localPosition = pose == null ? source.transform.position : pose.Item1;
-            copy.transform.localRotation = pose == null ? source.transform.rotation : pose.Item2;
+            copy.transform.localPosition = position;
+            copy.transform.localRotation = rotation;
             foreach (KeyValuePair<object, object> pair in map.ToArray())
                 if (pair.Key is Component c && !(c is Transform))
                     CopyFields(c, pair.Value, map);

@@ -24,14 +24,11 @@ namespace UnityEngine
         }
 
         public static bool operator !=(Object a, Object b) => !(a == b);
-        public static implicit operator bool(Object o) => o != null;
         public override bool Equals(object other) => ReferenceEquals(this, other) || (other == null && destroyed);
         public override int GetHashCode() => id;
         public override string ToString() => name;
 
-        public static Object Instantiate(Object original) => Host.Clone(original, null);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Host.Clone(original, Tuple.Create(position, rotation));
-        public static T Instantiate<T>(T original) where T : Object => (T)Host.Clone(original, null);
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Host.Clone(original, position, rotation);
         public static void Destroy(Object obj, float t = 0f) => Host.Destroy(obj, t);
         public static void DontDestroyOnLoad(Object obj) => Host.Root(obj).dontDestroy = true;
 
@@ -56,8 +53,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -66,7 +61,6 @@ namespace UnityEngine
         }
 
         public Transform transform => (Transform)components[0];
-        public GameObject gameObject => this;
         public bool activeSelf => activeSelfFlag;
         public bool activeInHierarchy => !destroyed && activeSelfFlag && (transform.parentT == null || transform.parentT.gameObject.activeInHierarchy);
 
@@ -79,8 +73,6 @@ namespace UnityEngine
             if (was != activeInHierarchy)
                 Host.ActivationChanged(this);
         }
-
-        public bool CompareTag(string t) => tag == t;
 
         internal T Attach<T>(T c) where T : Component
         {
@@ -100,14 +92,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
-        public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            return Host.Subtree(this).Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToArray();
-        }
 
         public void SendMessage(string methodName, object value = null)
         {
@@ -117,7 +102,6 @@ namespace UnityEngine
 
         public static GameObject Find(string name) => Host.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         public static GameObject FindWithTag(string tag) => Host.Objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
     }
 
     public class Component : Object
@@ -128,13 +112,7 @@ namespace UnityEngine
         public Transform transform => go.transform;
         public override string name { get => go.name; set => go.name = value; }
         public string tag { get => go.tag; set => go.tag = value; }
-        public bool CompareTag(string t) => go.tag == t;
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type type) => go.GetComponent(type);
-        public T[] GetComponents<T>() => go.GetComponents<T>();
-        public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-        public void SendMessage(string methodName, object value = null) => go.SendMessage(methodName, value);
     }
 
     public class Behaviour : Component
@@ -147,8 +125,6 @@ namespace UnityEngine
             get => enabledFlag;
             set { enabledFlag = value; Host.Refresh(this); }
         }
-
-        public bool isActiveAndEnabled => live;
 
         internal virtual void EngineEnable() { }
         internal virtual void EngineTick(float dt) { }
@@ -167,25 +143,14 @@ namespace UnityEngine
                 c.done = true;
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null)
-                routine.done = true;
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in Host.coroutines.Where(c => c.owner == this))
                 c.done = true;
         }
 
-        public void Invoke(string methodName, float time) => invokes.Add(new Invocation(methodName, Time.time + time, 0f));
         public void InvokeRepeating(string methodName, float time, float repeatRate) => invokes.Add(new Invocation(methodName, Time.time + time, repeatRate));
-        public void CancelInvoke() => invokes.Clear();
         public void CancelInvoke(string methodName) => invokes.RemoveAll(i => i.method == methodName);
-        public bool IsInvoking(string methodName) => invokes.Any(i => i.method == methodName);
-
-        public static void print(object message) => Debug.Log(message);
     }
 
     internal class Invocation

@@ -31,8 +31,6 @@ namespace UnityEngine
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => parentT == null ? localScl : Vector3.Scale(parentT.lossyScale, localScl);
         public Vector3 forward => rotation * Vector3.forward;
-        public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
         public Transform root => parentT == null ? this : parentT.root;
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
@@ -42,8 +40,6 @@ namespace UnityEngine
             get => parentT;
             set => SetParent(value);
         }
-
-        public Transform Find(string childName) => children.Find(c => c.name == childName);
 
         public void SetParent(Transform newParent, bool worldPositionStays = true)
         {

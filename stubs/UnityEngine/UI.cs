@@ -12,13 +12,11 @@ namespace UnityEngine.UI
     public class Text : Graphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public class Image : Graphic
     {
         public Sprite sprite;
-        public float fillAmount = 1f;
     }
 
     public class Slider : Behaviour
@@ -27,7 +25,6 @@ namespace UnityEngine.UI
         {
             readonly List<Action<float>> listeners = new List<Action<float>>();
             public void AddListener(Action<float> call) => listeners.Add(call);
-            public void RemoveAllListeners() => listeners.Clear();
             public void Invoke(float value) => listeners.ForEach(l => l(value));
         }
 
