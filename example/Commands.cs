@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
@@ -16,7 +15,7 @@ public static class Commands
 
     static readonly Dictionary<string, string> usage = new Dictionary<string, string>
     {
-        { "tap", "tap OBJECT METHOD" }, { "set", "set OBJECT VALUE" }, { "drag", "drag OBJECT DX DY" },
+        { "tap", "tap OBJECT BUTTON" }, { "set", "set OBJECT VALUE" }, { "drag", "drag OBJECT DX DY" },
         { "release", "release OBJECT" }, { "press", "press X Y" }, { "move", "move X Y" }, { "up", "up" },
         { "wait", "wait SECONDS" }, { "show", "show" },
     };
@@ -53,8 +52,6 @@ public static class Commands
         }
         catch (Exception e)
         {
-            if (e is TargetInvocationException && e.InnerException != null)
-                e = e.InnerException;
             if (e is Fail)
                 return "error: " + e.Message;
             return "error: " + string.Join(" ", w) + ": " + e.GetType().Name + ": " + e.Message;
@@ -77,20 +74,24 @@ public static class Commands
         throw new Fail("no active object '" + name + "'");
     }
 
-    // What a UI button does: the public method without arguments on the object's scripts.
-    static void Tap(GameObject go, string method)
+    // A tap on a button: clicks the active button named name under the object, as a player can.
+    static void Tap(GameObject go, string name)
     {
-        bool found = false;
-        foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>())
-        {
-            MethodInfo m = script.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null);
-            if (m == null)
-                continue;
-            found = true;
-            m.Invoke(script, null);
-        }
-        if (!found)
-            throw new Fail("no script on " + go.name + " has a public " + method + "()");
+        foreach (GameObject b in Host.Objects)
+            if (b.name == name && b.activeInHierarchy && b.GetComponent<Button>() != null && Under(b.transform, go.transform))
+            {
+                b.GetComponent<Button>().onClick.Invoke();
+                return;
+            }
+        throw new Fail("no button '" + name + "' shown on " + go.name);
+    }
+
+    static bool Under(Transform t, Transform parent)
+    {
+        for (t = t.parent; t != null; t = t.parent)
+            if (t == parent)
+                return true;
+        return false;
     }
 
     static void Set(GameObject go, float value)

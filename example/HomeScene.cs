@@ -18,11 +18,13 @@ static class HomeScene
 
         Panel_Button buttons = Kit.Add<Panel_Button>(canvas);
         buttons.txtHightKill = Kit.Text("txtHightKill", buttons.transform);
+        Kit.Buttons(buttons.transform, buttons.ButtonPlay, buttons.ButtonQuest, buttons.ButtonOption);
 
         PanelTopInfo topInfo = Kit.Add<PanelTopInfo>(canvas);
         topInfo.txtGold = Kit.Text("txtGold", topInfo.transform);
         topInfo.txtGem = Kit.Text("txtGem", topInfo.transform);
-        topInfo.btnSpin = Kit.Obj("btnSpin", topInfo.transform);
+        Kit.Buttons(topInfo.transform, topInfo.ButtonAddCoin, topInfo.ButtonAddGem, topInfo.ButtonShare, topInfo.ButtonRate, topInfo.ButtonMoreGame);
+        topInfo.btnSpin = Kit.Button("btnSpin", topInfo.transform, topInfo.ButtonSpin);
         Kit.Add<ButtonSpinRotate>(topInfo.btnSpin.transform);
 
         // Character panel: view/shop tabs and the model on show, which turns with the mouse and
@@ -36,6 +38,7 @@ static class HomeScene
         character.txtLevel = Kit.Text("txtLevel", character.transform);
         character.modelView = Kit.Obj("modelView", character.transform);
         character.objShop = Kit.Obj("objShop", character.transform, false);
+        Kit.Buttons(character.transform, character.ButtonViewCharacter, character.ButtonShop);
         Transform model = Kit.Add<PlayerAnimHome>(character.modelView.transform).transform;
         ClotherPlayer clother = Kit.Add<ClotherPlayer>(model);
         clother.clother1 = Outfit(clother.transform, "clother1", true);
@@ -50,6 +53,7 @@ static class HomeScene
         option.sliderSound.onValueChanged.AddListener(v => option.ChangeValueSound());
         option.sliderMusic.onValueChanged.AddListener(v => option.ChangeValueMusic());
         option.myAnimator = CloseAnim(option.gameObject, "EveneEndAnim");
+        Kit.Buttons(option.transform, option.ButtonOk);
         buttons.panelOption = option;
 
         PanelNotifi notifi = Kit.Add<PanelNotifi>(canvas, null, false);
@@ -59,7 +63,8 @@ static class HomeScene
 
         PanelSpin spin = Kit.Add<PanelSpin>(canvas, null, false);
         spin.rotateSpin = Kit.Obj("rotateSpin", spin.transform).transform;
-        spin.buttonClose = Kit.Obj("buttonClose", spin.transform);
+        Kit.Buttons(spin.transform, spin.ButtonSpin);
+        spin.buttonClose = Kit.Button("buttonClose", spin.transform, spin.ButtonClose, false);
         spin.panelTopInfo = topInfo;
         spin.panelCharacter = character;
         spin.panelNotifi = notifi;
@@ -69,11 +74,13 @@ static class HomeScene
         PanelConfigYesNo yesNo = Kit.Add<PanelConfigYesNo>(canvas, null, false);
         yesNo.txtInfo = Kit.Text("txtInfo", yesNo.transform);
         yesNo.mAnimator = CloseAnim(yesNo.gameObject, "EventEnd");
+        Kit.Buttons(yesNo.transform, yesNo.ButtonYes, yesNo.ButtonNo);
         topInfo.panelConfigYesNo = yesNo;
 
         PanelConfigOk ok = Kit.Add<PanelConfigOk>(canvas, null, false);
         ok.txtInfo = Kit.Text("txtInfo", ok.transform);
         ok.mAnimator = CloseAnim(ok.gameObject, "EventEnd");
+        Kit.Buttons(ok.transform, ok.ButtonOK);
         topInfo.panelConfigOk = ok;
 
         return topInfo;
@@ -98,6 +105,8 @@ static class HomeScene
         SoomlaControl soomla = Kit.Add<SoomlaControl>();
         soomla.gameObject.AddComponent<StoreEventHandler>();
         soomla.panelInfo = topInfo;
+        // The gem shop's buttons.
+        Kit.Buttons(soomla.transform, soomla.BuyItem01, soomla.BuyItem02, soomla.BuyItem03, soomla.BuyItem04, soomla.BuyItem05);
     }
 
     // The panel's close animation: setting "state" to false plays it, and its end calls the event.

@@ -35,6 +35,21 @@ static class Kit
         return t;
     }
 
+    // A UI button whose click calls the given method, as the scene's On Click list does.
+    public static GameObject Button(string name, Transform parent, System.Action click, bool active = true)
+    {
+        GameObject go = Obj(name, parent, active);
+        go.AddComponent<Button>().onClick.AddListener(click);
+        return go;
+    }
+
+    // One button for each method, named after it.
+    public static void Buttons(Transform parent, params System.Action[] clicks)
+    {
+        foreach (System.Action click in clicks)
+            Button(click.Method.Name, parent, click);
+    }
+
     public static Sprite Sprite(string name)
     {
         return new Sprite { name = name };

@@ -42,6 +42,7 @@ static class PlayScene
         pause.panelScaleAnim = pause.gameObject.AddComponent<PanelScaleAnim>();
         pause.toggleSound = Kit.Add<Toggle>(pause.transform, "toggleSound");
         pause.toggleMusic = Kit.Add<Toggle>(pause.transform, "toggleMusic");
+        Kit.Buttons(pause.transform, pause.Button_Continue, pause.Button_Reload, pause.ButtonMenu, pause.Button_Sound, pause.Button_Music);
 
         PanelInfoGame info = Kit.Add<PanelInfoGame>(ui);
         info.txtWave = Kit.Text("txtWave", info.transform);
@@ -50,12 +51,15 @@ static class PlayScene
         info.animCombo.AddClip("EffectComboAnim", 0.5f);
         info.txtcombo = Kit.Text("txtcombo", info.animCombo.transform);
         info.panelPauseGame = pause;
+        Kit.Buttons(info.transform, info.ButtonPauseGame);
         uiGamePlay.panelInfoGame = info;
 
         PanelGameOver over = Hidden(Kit.Add<PanelGameOver>(ui, null, false));
         over.textGameOver.AddComponent<Text>().text = "GAME OVER";
         over.txtKill = Kit.Text("txtKill", over.groupKill.transform);
         over.txtHightScore = Kit.Text("txtHightScore", over.groupHightScore.transform);
+        // The buttons show with their group, the last step of the panel's reveal.
+        Kit.Buttons(over.groupButton.transform, over.ButtonMenu, over.ButtonReload, over.ButtonTopScore);
         Kit.Add<GameManager>().panelGameOver = over;
 
         PanelInfoPlayer infoPlayer = Kit.Add<PanelInfoPlayer>(ui);
@@ -78,7 +82,9 @@ static class PlayScene
         player.dtoPlayer = new DTOPlayer { hpMax = 100, hpCurrent = 100, expUpLevel = 100, CriticalDamageMax = 10,
             damageOne = 20, damageTwo = 30, damageThree = 50, damageThree2 = 60 };
         player.panelInfoPlayer = infoPlayer;
-        Kit.Add<PanelButtonControl>(ui).player = player;
+        PanelButtonControl control = Kit.Add<PanelButtonControl>(ui);
+        control.player = player;
+        Kit.Buttons(control.transform, control.ButtonAttack, control.ButtonAttackArcher);
 
         player.playerAnim = Kit.Add<PlayerAnim>(pgo.transform);
         player.playerAnim.mAnimator = player.playerAnim.gameObject.AddComponent<Animator>();

@@ -52,6 +52,7 @@ public class PanelTopInfo : MonoBehaviour {
     {
         // The 24-hour wait starts when the panel opens, not when the wheel stops.
         DataGame.setS("DATETIME_SPIN", System.DateTime.Now.ToString());
+        btnSpin.SetActive(false);
 
         panelSpin.Show();
         SoundControl.instance.playFXButtonClick();

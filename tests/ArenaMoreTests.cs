@@ -292,7 +292,7 @@ public class ArenaMoreTests : GameTest
         Assert.Null(Obj("PanelGameOver"));
         Assert.True(Utils.gameRun);
         Player.instance.TakeDamage(100f);
-        Host.Wait(2.1f);
+        Host.Wait(4.1f);
         Assert.Equal("0", Get<PanelGameOver>("PanelGameOver").txtKill.text);
         Run("tap PanelGameOver ButtonMenu");
         Host.Frame();

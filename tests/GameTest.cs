@@ -45,7 +45,13 @@ public abstract class GameTest
         Host.Wait(5f);
     }
 
-    protected static string Run(string command) => Commands.Run(command);
+    // A command that answers with an error fails the test.
+    protected static string Run(string command)
+    {
+        string output = Commands.Run(command);
+        Assert.False(output.StartsWith("error"), output);
+        return output;
+    }
     protected static GameObject Obj(string name) => GameObject.Find(name);
     protected static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
     protected static string TextOf(string name) => Get<Text>(name).text;

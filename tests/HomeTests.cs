@@ -37,6 +37,22 @@ public class HomeTests : GameTest
     {
         Start("DATETIME_SPIN", DateTime.Now.AddHours(-hoursAgo).ToString());
         Assert.Equal(shown, Obj("btnSpin") != null);
+        if (shown)
+        {
+            Run("tap PanelTopInfo btnSpin");
+            Assert.Null(Obj("btnSpin"));
+        }
+    }
+
+    // A tap reaches only a button that the screen shows: not a script's other methods, not a hidden button.
+    [Fact]
+    public void TapReachesOnlyShownButtons()
+    {
+        Start("DATA_GEM", 3, "DATETIME_SPIN", DateTime.Now.AddHours(-1).ToString());
+        foreach (string tap in new[] { "tap SoomlaControl OnMarketPurchaseSuccessPRODUCT_03", "tap PanelTopInfo ButtonSpin", "tap PanelTopInfo btnSpin" })
+            Assert.StartsWith("error", Commands.Run(tap));
+        Assert.Equal(3, DataGame.getI("DATA_GEM"));
+        Assert.Null(Obj("PanelSpin"));
     }
 
     [Fact]
@@ -154,12 +170,13 @@ public class HomeTests : GameTest
     public void Job06_DailySpin()
     {
         Start("DATETIME_SPIN", DateTime.Now.AddHours(-30).ToString());
-        Run("tap PanelTopInfo ButtonSpin");
+        Run("tap PanelTopInfo btnSpin");
         Assert.True((DateTime.Now - DateTime.Parse(DataGame.getS("DATETIME_SPIN"))).TotalMinutes < 1);
         PanelSpin spin = Get<PanelSpin>("PanelSpin");
         Transform wheel = spin.rotateSpin;
         Run("tap PanelSpin ButtonSpin");
         Assert.Contains("clipRotateSpin", FX.played);
+        Assert.Null(Obj("buttonClose"));
         Host.Wait(1f);
         float z1 = wheel.localEulerAngles.z;
         Host.Frame();
@@ -173,6 +190,7 @@ public class HomeTests : GameTest
             Host.Frame();
         // Seed 1 rests the wheel in [225, 270): 1000 gold.
         Assert.InRange(wheel.localEulerAngles.z, 225f, 270f);
+        Assert.True(spin.buttonClose.activeSelf);
         Assert.Equal("GET 1000 GOLD", TextOf("txtInfo"));
         Assert.Equal(1000, DataGame.getI("DATA_GOLD"));
         Assert.Equal("1000", TextOf("txtGold"));
@@ -196,7 +214,7 @@ public class HomeTests : GameTest
     public void SpinPrizeByWheelBand(float z, string key, int saved, string shownAt, string shown, string notice)
     {
         Start();
-        Run("tap PanelTopInfo ButtonSpin");
+        Run("tap PanelTopInfo btnSpin");
         PanelSpin spin = Get<PanelSpin>("PanelSpin");
         spin.rotateSpin.localEulerAngles = new Vector3(0, 0, z);
         spin.Reward();

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI widgets and pointer events (headless): Text, Image, Slider, Toggle, the pointer handlers.
+// Stand-in for Unity's UI widgets and pointer events (headless): Text, Image, Slider, Button, Toggle, the pointer handlers.
 using System;
 using System.Collections.Generic;
 
@@ -43,6 +43,18 @@ namespace UnityEngine.UI
                     onValueChanged.Invoke(current);
             }
         }
+    }
+
+    public class Button : Behaviour
+    {
+        public class ButtonClickedEvent
+        {
+            readonly List<Action> listeners = new List<Action>();
+            public void AddListener(Action call) => listeners.Add(call);
+            public void Invoke() => listeners.ForEach(l => l());
+        }
+
+        public ButtonClickedEvent onClick = new ButtonClickedEvent();
     }
 
     public class Toggle : Behaviour
