@@ -34,6 +34,7 @@ public class PanelPauseGame : MonoBehaviour
         // timeScale is static and survives a scene load, so it must be restored before reloading.
         Time.timeScale = 1;
         Application.LoadLevel(Application.loadedLevelName);
+        SoundControl.instance.StopLoopFootStep();
         SoundControl.instance.playFXButtonClick();
     }
 
@@ -41,6 +42,7 @@ public class PanelPauseGame : MonoBehaviour
     {
         Time.timeScale = 1;
         Application.LoadLevel("GameHome");
+        SoundControl.instance.StopLoopFootStep();
         SoundControl.instance.playFXButtonClick();
     }
 

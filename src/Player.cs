@@ -84,9 +84,10 @@ using System.Collections;
             // gameRun is cleared before the death state and event, so all hit handlers stop at
             // once.
             Utils.gameRun = false;
-            // The dead player does not return to idle.
+            // The dead player does not return to idle, and its footsteps stop.
             if (watingIdle != null)
                 StopCoroutine(watingIdle);
+            SoundControl.instance.StopLoopFootStep();
 
             if (numDie == 0)
             {
@@ -148,7 +149,7 @@ using System.Collections;
 
     /// <summary>
     /// The charge drains by one per second, so a charge of 10 lasts about 10 seconds, and the bar
-    /// updates at each step.
+    /// updates at each step until it shows 0.
     /// </summary>
     IEnumerator watingCriticalDamage()
     {
@@ -161,6 +162,8 @@ using System.Collections;
             yield return new WaitForSeconds(1f);
             timecout--;
         }
+        dtoPlayer.timeCriticalDamage = 0f;
+        panelInfoPlayer.SetValueCritDmg(dtoPlayer.timeCriticalDamage, dtoPlayer.CriticalDamageMax);
         // Clearing the flag only after the countdown lets charge build again.
         dtoPlayer.BoolCriticalDmg = false;
 
@@ -257,7 +260,7 @@ using System.Collections;
             StartCoroutine(watingIdle);
             break;
             
-             // Running loops the footstep sound, and IDLE_ATTACK stops it.
+             // Running loops the footstep sound; IDLE_ATTACK, death and leaving the game stop it.
              case (int)StatePlayer.RUN:
             playerAnim.ActionRun();
             playerAnim.SetSpeedRun(speedRun);

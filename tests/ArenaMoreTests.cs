@@ -98,6 +98,10 @@ public class ArenaMoreTests : GameTest
         Assert.Equal(9f, crit.value);
         Host.Wait(1f);
         Assert.Equal(8f, crit.value);
+        Host.Wait(8f);
+        Assert.Equal(0f, crit.value);
+        Run("tap PanelButtonControl ButtonAttack");
+        Assert.Equal(5f, crit.value);
     }
 
     [Fact]
@@ -262,10 +266,12 @@ public class ArenaMoreTests : GameTest
         StartArena("HIGHT_KILL", 7);
         Kill(2);
         Player p = Player.instance;
+        Run("drag Joystick 0 80");
         p.TakeDamage(30f);
         Assert.Equal(70f, p.panelInfoPlayer.sliderHP.value);
         Assert.True(p.effect_Player_Control.effectBlood.activeSelf);
         p.TakeDamage(70f);
+        Assert.False(SoundControl.instance.audioFootStep.isPlaying);
         Assert.Contains(Utils.statePlayer, new[] { (int)StatePlayer.DIESLOW, (int)StatePlayer.DIEJUMP });
         Assert.False(Utils.gameRun);
         PanelGameOver over = Get<PanelGameOver>("PanelGameOver");
@@ -358,9 +364,11 @@ public class ArenaMoreTests : GameTest
         Assert.Equal(1f, Time.timeScale);
         Assert.NotSame(before, Player.instance);
         Host.Wait(4.5f);
+        Run("drag Joystick 0 80");
         Run("tap PanelInfoGame ButtonPauseGame");
         Run("tap PanelPauseGame ButtonMenu");
         Host.Frame();
+        Assert.False(SoundControl.instance.audioFootStep.isPlaying);
         Assert.Equal(1f, Time.timeScale);
         Assert.NotNull(Obj("Panel_Button"));
     }
