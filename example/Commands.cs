@@ -1,4 +1,4 @@
-// The start's commands (JOBS.md "The start"): one line in, the text to print out.
+// The start's commands (the README's command table): one line in, the text to print out.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -188,7 +188,7 @@ public static class Commands
                     continue;
                 string state = source.isPlaying ? "playing " + (source.clip != null ? source.clip.name : "") : "stopped";
                 lines.Add(source.name + " " + state + " vol " + N(source.volume)
-                    + (source.played.Count > 0 ? ", played: " + string.Join(" ", source.played) : ""));
+                    + (source.played.Count > 0 ? ", played: " + string.Join(" ", source.played.ConvertAll(p => p.clip + " (vol " + N(p.volume) + ")")) : ""));
                 source.played.Clear();
             }
         New(lines, "ads shown", GoogleMobileAds.Api.InterstitialAd.shown);

@@ -1,4 +1,4 @@
-// Arena jobs 17-23 (JOBS.md) and the rules they rest on.
+// The arena (GamePlay): kill record, level and critical charge, towers, chests, defeat, pause, guide arrow and HP bars, and their rules.
 using System.Collections.Generic;
 using GoogleMobileAds.Api;
 using GooglePlayGames;
@@ -8,7 +8,6 @@ using Xunit;
 
 public class ArenaMoreTests : GameTest
 {
-    static List<string> Played => SoundControl.instance.audioFX.played;
 
     // Runs the game for the given time or until the kill score reaches n, striking each monster down as it comes.
     static void Kill(int n, float seconds = 600f)

@@ -1,4 +1,4 @@
-// The arena (GamePlay): jobs 10-16 of JOBS.md and the rules they rest on.
+// The arena (GamePlay): countdown, waves, moving, sword and archer combos, monsters, wave end, and the rules they rest on.
 using System.Collections.Generic;
 using System.Linq;
 using GooglePlayGames;
@@ -8,7 +8,6 @@ using Xunit;
 
 public class ArenaTests : GameTest
 {
-    static List<string> FX => SoundControl.instance.audioFX.played;
     static Transform Monsters => MonsterControl.instance.parentMonster;
     static MonsterObject Monster(int i) => Monsters.GetChild(i).GetComponent<MonsterObject>();
     static Vector3 Pos => Player.instance.transform.position;
@@ -44,7 +43,7 @@ public class ArenaTests : GameTest
     {
         Start();
         Run("tap Panel_Button ButtonPlay");
-        FX.Clear();
+        SoundControl.instance.audioFX.played.Clear();
         Host.Wait(0.5f);
         Assert.Null(Obj("PanelWaveNum"));
         Host.Wait(1f);
@@ -53,12 +52,12 @@ public class ArenaTests : GameTest
         Assert.Equal("2", TextOf("txtNum"));
         Host.Wait(1f);
         Assert.Equal("1", TextOf("txtNum"));
-        Assert.Equal(new[] { "clipTimeTichTac", "clipTimeTichTac" }, FX);
+        Assert.Equal(new[] { "clipTimeTichTac", "clipTimeTichTac" }, Played);
         Assert.False(Utils.gameRun);
         Host.Wait(1f);
         Assert.Null(Obj("PanelWaveNum"));
         Assert.True(Utils.gameRun);
-        Assert.Equal("clipStartWave", FX.Last());
+        Assert.Equal("clipStartWave", Played.Last());
         Assert.Equal("Wave 1", TextOf("txtWave"));
     }
 
@@ -126,7 +125,7 @@ public class ArenaTests : GameTest
         GiftObject chest = Obj("parentSet").transform.GetChild(1).GetComponent<GiftObject>();
         chest.transform.position = new Vector3(-2f, 0, 2f);
         MonsterObject m = InFront(Monster(0));
-        FX.Clear();
+        SoundControl.instance.audioFX.played.Clear();
         for (int i = 0; i < 3; i++)
             Run("tap PanelButtonControl ButtonAttack");
         Host.Frame();
@@ -134,7 +133,7 @@ public class ArenaTests : GameTest
         Assert.Equal(80f, m.dtoMonster.hpCurrent);
         Assert.Equal(480f, tower.HPCurrent);
         Assert.True(chest.effectChestControl.effectHit.activeSelf);
-        Assert.Contains("clipImpactGift", FX);
+        Assert.Contains("clipImpactGift", Played);
         Assert.Equal("x 1", TextOf("txtcombo"));
         // Each swing finds the monster in front again (the hits knock it back).
         Host.Wait(0.6f);
@@ -154,7 +153,7 @@ public class ArenaTests : GameTest
         Assert.Equal("x 3", TextOf("txtcombo"));
         GameObject skill = Obj("objSkill");
         Assert.NotNull(skill);
-        Assert.Contains("clipSwordAttack4", FX);
+        Assert.Contains("clipSwordAttack4", Played);
         Host.Wait(1f);
         Assert.Equal(10f, skill.transform.position.z, 0);
         Host.Wait(0.5f);

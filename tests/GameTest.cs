@@ -1,4 +1,6 @@
 // Starts the game as the start does (example/), from a clean save, for each test.
+using System;
+using System.Collections.Generic;
 using System.Reflection;
 using GoogleMobileAds.Api;
 using GooglePlayGames;
@@ -9,8 +11,11 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
+    // A script that threw during the test fails it.
+    public void Dispose() => Assert.Empty(Host.Errors);
+
     // Loads GameHome with the given saved values ("key", value, ...) and runs its first frame.
     protected static void Start(params object[] saved)
     {
@@ -55,4 +60,6 @@ public abstract class GameTest
     protected static GameObject Obj(string name) => GameObject.Find(name);
     protected static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
     protected static string TextOf(string name) => Get<Text>(name).text;
+    // The clips of the effects played so far.
+    protected static List<string> Played => SoundControl.instance.audioFX.played.ConvertAll(p => p.clip);
 }

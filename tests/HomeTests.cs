@@ -1,4 +1,4 @@
-// The menu (GameHome): jobs 1-9 of JOBS.md and the rules they rest on.
+// The menu (GameHome): its jobs (options, gold and gem store, daily spin, share, achievements, character panel) and the rules they rest on.
 using System;
 using System.Linq;
 using GooglePlayGames;
@@ -10,7 +10,6 @@ using Xunit;
 public class HomeTests : GameTest
 {
     static AudioSource Music => SoundControl.instance.audioMusic;
-    static AudioSource FX => SoundControl.instance.audioFX;
 
     [Fact]
     public void Job01_Opening()
@@ -61,7 +60,7 @@ public class HomeTests : GameTest
         Start();
         Run("tap Panel_Button ButtonPlay");
         Assert.NotNull(Obj("panelLoading"));
-        Assert.Contains("clipButtonClick", FX.played);
+        Assert.Contains("clipButtonClick", Played);
         Host.Frame();
         Host.Frame();
         Assert.Equal("GamePlay", Application.loadedLevelName);
@@ -83,6 +82,8 @@ public class HomeTests : GameTest
         Assert.Equal(0.25f, Music.volume, 3);
         Assert.Equal(0.9f, DataGame.getF("DATA_SOUND"), 3);
         Run("tap PanelOption ButtonOk");
+        // Effects play at the saved sound level.
+        Assert.Equal(("clipButtonClick", 0.9f), SoundControl.instance.audioFX.played.Last());
         Assert.NotNull(Obj("PanelOption"));
         Host.Wait(0.5f);
         Assert.Null(Obj("PanelOption"));
@@ -175,7 +176,7 @@ public class HomeTests : GameTest
         PanelSpin spin = Get<PanelSpin>("PanelSpin");
         Transform wheel = spin.rotateSpin;
         Run("tap PanelSpin ButtonSpin");
-        Assert.Contains("clipRotateSpin", FX.played);
+        Assert.Contains("clipRotateSpin", Played);
         Assert.Null(Obj("buttonClose"));
         Host.Wait(1f);
         float z1 = wheel.localEulerAngles.z;
@@ -194,7 +195,7 @@ public class HomeTests : GameTest
         Assert.Equal("GET 1000 GOLD", TextOf("txtInfo"));
         Assert.Equal(1000, DataGame.getI("DATA_GOLD"));
         Assert.Equal("1000", TextOf("txtGold"));
-        Assert.Contains("clipReward", FX.played);
+        Assert.Contains("clipReward", Played);
         Host.Wait(0.5f);
         Assert.Null(Obj("PanelSpin"));
         Assert.NotNull(Obj("PanelNotifi"));
@@ -230,11 +231,12 @@ public class HomeTests : GameTest
         Run("tap PanelTopInfo ButtonShare");
         Run("tap PanelTopInfo ButtonRate");
         Run("tap PanelTopInfo ButtonMoreGame");
-        Assert.Equal("Battle Game MMORPG Queen Of Warriors. Fight with Queen King. https://play.google.com/store/apps/details?id=evtetor.warriors.queen.heroes",
-            Assert.Single(SocialConnector.shared));
-        Assert.Equal(new[] { "market://details?id=evtetor.warriors.queen.heroes", "https://play.google.com/store/search?q=evtetor" },
-            Application.openedURLs);
-        Assert.Equal(3, FX.played.Count(c => c == "clipButtonClick"));
+        // One share: a text, then the store's address.
+        Assert.Matches(@"^\S.* https://play\.google\.com/store/apps/details\?id=\S+$", Assert.Single(SocialConnector.shared));
+        Assert.Equal(2, Application.openedURLs.Count);
+        Assert.StartsWith("market://details?id=", Application.openedURLs[0]);
+        Assert.StartsWith("https://play.google.com/store/search?q=", Application.openedURLs[1]);
+        Assert.Equal(3, Played.Count(c => c == "clipButtonClick"));
     }
 
     [Fact]

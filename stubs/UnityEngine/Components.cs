@@ -86,7 +86,7 @@ namespace UnityEngine
         readonly Dictionary<string, Tuple<float, string, bool>> clips = new Dictionary<string, Tuple<float, string, bool>>();
         string defaultClip;
         float elapsed;
-        public string playing { get; private set; }
+        string playing;
 
         public void AddClip(string name, float length, string eventFunction = null, bool isDefault = false, bool loop = false)
         {
@@ -137,11 +137,10 @@ namespace UnityEngine
         }
     }
 
-    // Legacy animation: records the clip playing.
+    // Legacy animation: nothing to draw, so a cross-fade changes nothing.
     public class Animation : Behaviour
     {
-        public string playing;
-        public void CrossFade(string animation) => playing = animation;
+        public void CrossFade(string animation) { }
     }
 
     public class AudioClip : Object { }
@@ -152,13 +151,14 @@ namespace UnityEngine
         public float volume = 1f;
         public bool loop;
         public bool isPlaying { get; private set; }
-        public readonly List<string> played = new List<string>();
+        // Each clip played and the volume it played at.
+        public readonly List<(string clip, float volume)> played = new List<(string clip, float volume)>();
 
         public void Play()
         {
             isPlaying = clip != null;
             if (clip != null)
-                played.Add(clip.name);
+                played.Add((clip.name, volume));
         }
 
         public void Stop() => isPlaying = false;
@@ -166,7 +166,7 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip shot, float volumeScale = 1f)
         {
             if (shot != null)
-                played.Add(shot.name);
+                played.Add((shot.name, volume * volumeScale));
         }
     }
 

@@ -59,7 +59,6 @@ namespace UnityEngine
             frameCount++;
             Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
-            Time.unscaledTime += dt;
             Time.time += Time.deltaTime;
 
             for (int pass = 0; pass < 10; pass++)
@@ -125,7 +124,7 @@ namespace UnityEngine
             Errors.Clear();
             pendingLoad = null;
             Time.timeScale = 1f;
-            Time.time = Time.unscaledTime = 0f;
+            Time.time = 0f;
             Input.Release();
             Application.loadedLevelName = "";
             Application.openedURLs.Clear();
@@ -258,8 +257,6 @@ namespace UnityEngine
             {
                 case WaitForSeconds _:
                     return Time.time >= c.waitUntil - 1e-4f;
-                case Coroutine inner:
-                    return inner.done;
                 default:
                     return true;
             }
@@ -288,8 +285,6 @@ namespace UnityEngine
             c.endPhase = endPhases;
             if (c.waitFor is WaitForSeconds w)
                 c.waitUntil = Time.time + w.seconds;
-            else if (c.waitFor is IEnumerator nested)
-                c.waitFor = StartCoroutine(c.owner, nested);
         }
 
         // Trigger overlaps: OnTriggerEnter goes to both objects when two colliders start to touch and one is a trigger.
@@ -335,7 +330,7 @@ namespace UnityEngine
 
         static GameObject CloneObject(GameObject source, Dictionary<object, object> map)
         {
-            GameObject copy = new GameObject(source.name) { tag = source.tag, layer = source.layer, activeSelfFlag = source.activeSelfFlag };
+            GameObject copy = new GameObject(source.name) { tag = source.tag, activeSelfFlag = source.activeSelfFlag };
             map[source] = copy;
             map[source.transform] = copy.transform;
             copy.transform.localPosition = source.transform.localPosition;
@@ -383,16 +378,6 @@ namespace UnityEngine
                     for (int i = 0; i < a.Length; i++)
                         arr.SetValue(CopyValue(a.GetValue(i), map), i);
                     return arr;
-                case IList list when value.GetType().IsGenericType:
-                    IList l = (IList)Activator.CreateInstance(value.GetType());
-                    foreach (object item in list)
-                        l.Add(CopyValue(item, map));
-                    return l;
-                case IDictionary dict:
-                    IDictionary d = (IDictionary)Activator.CreateInstance(value.GetType());
-                    foreach (DictionaryEntry e in dict)
-                        d[e.Key] = CopyValue(e.Value, map);
-                    return d;
             }
             Type type = value.GetType();
             if (type.IsValueType || !(type.IsDefined(typeof(SerializableAttribute)) || type.Assembly == engine))

@@ -51,7 +51,6 @@ namespace UnityEngine
         internal bool activeSelfFlag = true;
         internal bool dontDestroy;
         public string tag = "Untagged";
-        public int layer;
 
         public GameObject(string name)
         {
