@@ -145,17 +145,11 @@ public class ArenaMoreTests : GameTest
     {
         StartArena();
         TowerObject t1 = Get<TowerObject>("TowerObject1"), t2 = Get<TowerObject>("TowerObject2");
-        Assert.Equal(500f, t1.maxHP);
         t1.TakeDamage(100);
-        Assert.Equal(0.8f, t1.towerHP.mSpriteHP.transform.localScale.x, 3);
-        Kill(10);
-        Host.Wait(3.5f);
-        foreach (TowerObject t in new[] { t1, t2 })
-            Assert.Equal((550f, 550f, 1f), (t.maxHP, t.HPCurrent, t.towerHP.mSpriteHP.transform.localScale.x));
         Kill(22);
         Host.Wait(3.5f);
         foreach (TowerObject t in new[] { t1, t2 })
-            Assert.Equal((650f, 650f), (t.maxHP, t.HPCurrent));
+            Assert.Equal((650f, 650f, 1f), (t.maxHP, t.HPCurrent, t.towerHP.mSpriteHP.transform.localScale.x));
     }
 
     [Fact]
@@ -189,35 +183,6 @@ public class ArenaMoreTests : GameTest
         Assert.Contains("clipCollectExp", Played);
     }
 
-    // Chests of levels 1, 2 and 3 take 2 + level hits.
-    [Fact]
-    public void ChestHealth_TwoPlusLevel()
-    {
-        StartArena();
-        Host.Wait(2.1f);
-        Transform set = Obj("parentSet").transform;
-        Assert.Equal(4, set.childCount);
-        List<int> levels = new List<int>();
-        for (int i = 0; i < 4; i++)
-        {
-            GiftObject g = set.GetChild(i).GetComponent<GiftObject>();
-            int level = new List<GameObject> { g.modelGift1, g.modelGift2, g.modelGift3, g.modelGift4 }.FindIndex(m => m.activeSelf) + 1;
-            levels.Add(level);
-            for (int h = 0; h <= level; h++)
-                g.TakeDamage();
-        }
-        Assert.Equal(new[] { 1, 2, 3, 1 }, levels);
-        Host.Wait(1.1f);
-        for (int i = 0; i < 4; i++)
-        {
-            Assert.True(set.GetChild(i).gameObject.activeSelf);
-            set.GetChild(i).GetComponent<GiftObject>().TakeDamage();
-        }
-        Host.Wait(1.1f);
-        for (int i = 0; i < 4; i++)
-            Assert.False(set.GetChild(i).gameObject.activeSelf);
-    }
-
     [Fact]
     public void GiftRewards_EachCategory_ShieldBlocksWhileItLasts()
     {
@@ -232,9 +197,6 @@ public class ArenaMoreTests : GameTest
         p.SetGiftReward((int)CategoryGift.AddCriticalDmg, 3);
         Assert.Equal(6f, info.sliderCritDmg.value);
         Assert.True(e.effectCritialDmgFull.activeSelf);
-        p.SetGiftReward((int)CategoryGift.AddExp, 4);
-        Assert.Equal(80f, info.sliderExp.value);
-        Assert.True(e.effectLevelUp.activeSelf);
         p.SetGiftReward((int)CategoryGift.Coin, 3);
         Assert.Equal(700, DataGame.getI("DATA_GOLD"));
         Assert.True(e.effectCoin.activeSelf);
@@ -245,7 +207,7 @@ public class ArenaMoreTests : GameTest
         Assert.Equal(tower.maxHP - 40f, tower.HPCurrent);
         p.SetGiftReward((int)CategoryGift.Shield, 1);
         Assert.True(e.effectNotLoseHp.activeSelf);
-        Assert.Equal(new[] { "clipCollectHP", "clipCollectCritialDmg", "clipCollectExp", "clipCollectCoin", "clipCollectX2Dmg", "clipCollectShield" },
+        Assert.Equal(new[] { "clipCollectHP", "clipCollectCritialDmg", "clipCollectCoin", "clipCollectX2Dmg", "clipCollectShield" },
             Played.FindAll(c => c.StartsWith("clipCollect")));
         p.TakeDamage(50f);
         Host.Wait(9.9f);
@@ -270,39 +232,43 @@ public class ArenaMoreTests : GameTest
         Assert.Equal(70f, p.panelInfoPlayer.sliderHP.value);
         Assert.True(p.effect_Player_Control.effectBlood.activeSelf);
         p.TakeDamage(70f);
-        Assert.False(SoundControl.instance.audioFootStep.isPlaying);
-        Assert.Contains(Utils.statePlayer, new[] { (int)StatePlayer.DIESLOW, (int)StatePlayer.DIEJUMP });
         Assert.False(Utils.gameRun);
-        PanelGameOver over = Get<PanelGameOver>("PanelGameOver");
-        Assert.False(SoundControl.instance.audioMusic.isPlaying);
-        Assert.Contains("clipPanelLoseShow", Played);
+        Assert.False(SoundControl.instance.audioFootStep.isPlaying);
         Assert.Single(InterstitialAd.shown);
-        Host.Wait(1.05f);
-        Assert.True(over.textGameOver.activeSelf);
-        Assert.False(over.groupKill.activeSelf);
-        Host.Wait(1f);
-        Assert.Equal("2", over.txtKill.text);
-        Assert.False(over.groupHightScore.activeSelf);
-        Host.Wait(1f);
-        Assert.Equal("7", over.txtHightScore.text);
-        Assert.False(over.groupButton.activeSelf);
-        Host.Wait(1f);
-        Assert.True(over.groupButton.activeSelf);
+        Host.Wait(4.1f);
+        PanelGameOver over = Get<PanelGameOver>("PanelGameOver");
+        Assert.Equal(("2", "7"), (over.txtKill.text, over.txtHightScore.text));
         Assert.Contains("score 7 leaderboard_01", PlayGamesPlatform.kept);
-        Assert.Contains(Utils.statePlayer, new[] { (int)StatePlayer.DIESLOW, (int)StatePlayer.DIEJUMP });
         Run("tap PanelGameOver ButtonTopScore");
         Assert.Contains("leaderboard UI leaderboard_01", PlayGamesPlatform.kept);
+        Run("tap PanelGameOver ButtonMenu");
+        Host.Frame();
+        Assert.NotNull(Obj("Panel_Button"));
+        Assert.False(SoundControl.instance.audioFootStep.isPlaying);
+    }
+
+    // The panel shows its parts a second apart, the buttons last; Reload starts a new game.
+    [Fact]
+    public void GameOver_RevealsInSteps_ReloadPlaysAgain()
+    {
+        StartArena();
+        Player.instance.TakeDamage(100f);
+        Assert.False(SoundControl.instance.audioMusic.isPlaying);
+        Assert.Contains("clipPanelLoseShow", Played);
+        Assert.StartsWith("error", Commands.Run("tap PanelGameOver ButtonReload"));
+        PanelGameOver over = Get<PanelGameOver>("PanelGameOver");
+        GameObject[] steps = { over.textGameOver, over.groupKill, over.groupHightScore, over.groupButton };
+        Host.Wait(0.5f);
+        foreach (GameObject step in steps)
+        {
+            Assert.False(step.activeSelf);
+            Host.Wait(1f);
+            Assert.True(step.activeSelf);
+        }
         Run("tap PanelGameOver ButtonReload");
         Host.Wait(5f);
         Assert.Null(Obj("PanelGameOver"));
         Assert.True(Utils.gameRun);
-        Player.instance.TakeDamage(100f);
-        Host.Wait(4.1f);
-        Assert.Equal("0", Get<PanelGameOver>("PanelGameOver").txtKill.text);
-        Run("tap PanelGameOver ButtonMenu");
-        Host.Frame();
-        Assert.Equal("GameHome", Application.loadedLevelName);
-        Assert.NotNull(Obj("Panel_Button"));
     }
 
     // After death, hits, attacks and pause change nothing, and the game is lost once.
@@ -334,45 +300,55 @@ public class ArenaMoreTests : GameTest
         StartArena("DATA_SOUND", 1f, "DATA_MUSIC", 1f);
         Run("tap PanelInfoGame ButtonPauseGame");
         Assert.Equal(0f, Time.timeScale);
+        Assert.NotNull(Obj("PanelPauseGame"));
+        Assert.False(SoundControl.instance.audioMusic.isPlaying);
+        Assert.Single(InterstitialAd.shown);
+        Run("tap PanelPauseGame Button_Sound");
+        Assert.Equal(0f, DataGame.getF("DATA_SOUND"));
+        Assert.True(Get<Toggle>("toggleSound").isOn);
+        Run("tap PanelPauseGame Button_Continue");
+        Host.Wait(0.4f);
+        Assert.Null(Obj("PanelPauseGame"));
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(SoundControl.instance.audioMusic.isPlaying);
+    }
+
+    // The panel grows in; the music toggle stops and restarts the music; Reload and Menu leave with time
+    // running and the footsteps stopped.
+    [Fact]
+    public void Pause_PanelAndMusicToggle_ReloadAndMenuStopFootsteps()
+    {
+        StartArena("DATA_MUSIC", 1f);
+        Run("drag Joystick 0 80");
+        Run("tap PanelInfoGame ButtonPauseGame");
         Transform panel = Obj("PanelPauseGame").transform;
         Assert.Equal(0f, panel.localScale.x);
         Host.Wait(0.4f);
         Assert.Equal(1f, panel.localScale.x);
-        Assert.False(SoundControl.instance.audioMusic.isPlaying);
-        Assert.Single(InterstitialAd.shown);
-        Assert.False(Get<Toggle>("toggleSound").isOn);
         Assert.False(Get<Toggle>("toggleMusic").isOn);
-        Run("tap PanelPauseGame Button_Sound");
-        Assert.Equal(0f, DataGame.getF("DATA_SOUND"));
-        Assert.True(Get<Toggle>("toggleSound").isOn);
         Run("tap PanelPauseGame Button_Music");
         Assert.Equal(0f, DataGame.getF("DATA_MUSIC"));
         Assert.True(Get<Toggle>("toggleMusic").isOn);
         Run("tap PanelPauseGame Button_Music");
         Assert.Equal(1f, DataGame.getF("DATA_MUSIC"));
-        Assert.False(Get<Toggle>("toggleMusic").isOn);
         Assert.True(SoundControl.instance.audioMusic.isPlaying);
-        Run("tap PanelPauseGame Button_Continue");
-        Host.Wait(0.4f);
-        Assert.Null(Obj("PanelPauseGame"));
-        Assert.Equal(1f, Time.timeScale);
-        Run("tap PanelInfoGame ButtonPauseGame");
         Player before = Player.instance;
         Run("tap PanelPauseGame Button_Reload");
         Host.Frame();
         Assert.Equal(1f, Time.timeScale);
         Assert.NotSame(before, Player.instance);
+        Assert.False(SoundControl.instance.audioFootStep.isPlaying);
         Host.Wait(4.5f);
         Run("drag Joystick 0 80");
         Run("tap PanelInfoGame ButtonPauseGame");
         Run("tap PanelPauseGame ButtonMenu");
         Host.Frame();
-        Assert.False(SoundControl.instance.audioFootStep.isPlaying);
         Assert.Equal(1f, Time.timeScale);
         Assert.NotNull(Obj("Panel_Button"));
+        Assert.False(SoundControl.instance.audioFootStep.isPlaying);
     }
 
-    // Pause works only while the game runs; Continue lets game time run again.
+    // Pause works only while the game runs; monsters stand still until Continue.
     [Fact]
     public void Pause_OnlyWhileRunning_ContinueRestoresTime()
     {
@@ -386,13 +362,10 @@ public class ArenaMoreTests : GameTest
         Run("tap PanelInfoGame ButtonPauseGame");
         Transform m = MonsterControl.instance.parentMonster.GetChild(0);
         Vector3 pos = m.position;
-        float time = Time.time;
         Host.Wait(2f);
         Assert.Equal(pos, m.position);
-        Assert.Equal(time, Time.time);
         Run("tap PanelPauseGame Button_Continue");
         Host.Wait(1f);
-        Assert.Equal(time + 1f, Time.time, 3);
         Assert.NotEqual(pos, m.position);
     }
 

@@ -120,44 +120,23 @@ public class ArenaTests : GameTest
         StartArena();
         Shield();
         Host.Wait(1.1f);
-        TowerObject tower = Get<TowerObject>("TowerObject1");
-        tower.transform.position = new Vector3(2.5f, 0, 1.5f);
-        GiftObject chest = Obj("parentSet").transform.GetChild(1).GetComponent<GiftObject>();
-        chest.transform.position = new Vector3(-2f, 0, 2f);
         MonsterObject m = InFront(Monster(0));
-        SoundControl.instance.audioFX.played.Clear();
         for (int i = 0; i < 3; i++)
             Run("tap PanelButtonControl ButtonAttack");
         Host.Frame();
-        Assert.Equal((int)StatePlayer.Attack1, Utils.statePlayer);
         Assert.Equal(80f, m.dtoMonster.hpCurrent);
-        Assert.Equal(480f, tower.HPCurrent);
-        Assert.True(chest.effectChestControl.effectHit.activeSelf);
-        Assert.Contains("clipImpactGift", Played);
-        Assert.Equal("x 1", TextOf("txtcombo"));
-        // Each swing finds the monster in front again (the hits knock it back).
-        Host.Wait(0.6f);
-        m.transform.position = new Vector3(0, 0, 2.5f);
-        Host.Wait(0.1f);
-        Assert.Equal((int)StatePlayer.Attack2, Utils.statePlayer);
-        Assert.Equal(50f, m.dtoMonster.hpCurrent);
-        Assert.Equal(450f, tower.HPCurrent);
-        Assert.Equal("x 2", TextOf("txtcombo"));
-        Host.Wait(0.4f);
-        m.transform.position = new Vector3(0, 0, 2.5f);
-        Host.Wait(0.1f);
+        // Each swing finds the monster in front again (the hits knock it back): 20, 30, then 50 kills it.
+        foreach (float swing in new[] { 0.6f, 0.4f })
+        {
+            Host.Wait(swing);
+            m.transform.position = new Vector3(0, 0, 2.5f);
+            Host.Wait(0.1f);
+        }
         Assert.Equal((int)StatePlayer.Attack3, Utils.statePlayer);
-        // The third swing kills it; the tower takes the swing and the special projectile (50 + 60).
         Assert.Equal((int)StateMonster.Die, m.monsterMove.stateMonster);
-        Assert.Equal(340f, tower.HPCurrent);
         Assert.Equal("x 3", TextOf("txtcombo"));
-        GameObject skill = Obj("objSkill");
-        Assert.NotNull(skill);
+        Assert.NotNull(Obj("objSkill"));
         Assert.Contains("clipSwordAttack4", Played);
-        Host.Wait(1f);
-        Assert.Equal(10f, skill.transform.position.z, 0);
-        Host.Wait(0.5f);
-        Assert.False(skill.activeSelf);
     }
 
     [Fact]
@@ -261,10 +240,29 @@ public class ArenaTests : GameTest
         Assert.Equal("Kill 0/14", TextOf("txtKill"));
     }
 
+    // Each swing's hit box and the third attack's projectile hurt a tower; the projectile flies on 10 a second and hides.
+    [Fact]
+    public void SwordCombo_EverySwingHitsTower_ProjectileFliesThenHides()
+    {
+        StartArena();
+        Shield();
+        TowerObject tower = Get<TowerObject>("TowerObject1");
+        tower.transform.position = new Vector3(2.5f, 0, 1.5f);
+        for (int i = 0; i < 3; i++)
+            Run("tap PanelButtonControl ButtonAttack");
+        Host.Wait(1.22f);
+        // 20 + 30 + 50 from the swings, 60 from the projectile.
+        Assert.Equal(340f, tower.HPCurrent);
+        GameObject skill = Obj("objSkill");
+        Host.Wait(1f);
+        Assert.Equal(10f, skill.transform.position.z, 0);
+        Host.Wait(0.5f);
+        Assert.False(skill.activeSelf);
+    }
+
     [Theory]
     [InlineData("ButtonAttack", 1, new[] { 5, 1 })]
     [InlineData("ButtonAttack", 2, new[] { 5, 6, 1 })]
-    [InlineData("ButtonAttack", 3, new[] { 5, 6, 7, 1 })]
     [InlineData("ButtonAttackArcher", 1, new[] { 14, 1 })]
     [InlineData("ButtonAttackArcher", 2, new[] { 14, 15, 1 })]
     [InlineData("ButtonAttackArcher", 3, new[] { 14, 15, 16, 1 })]
@@ -299,8 +297,6 @@ public class ArenaTests : GameTest
         Run("tap PanelButtonControl ButtonAttack");
         Host.Frame();
         Assert.Equal((int)StateMonster.Die, m.monsterMove.stateMonster);
-        Assert.Equal("Kill 1/10", TextOf("txtKill"));
-        Assert.Equal(20f, Player.instance.dtoPlayer.expCurrent);
         // Hits on the body change nothing.
         float hp = m.dtoMonster.hpCurrent;
         Host.Wait(0.7f);

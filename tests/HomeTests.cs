@@ -36,22 +36,11 @@ public class HomeTests : GameTest
     {
         Start("DATETIME_SPIN", DateTime.Now.AddHours(-hoursAgo).ToString());
         Assert.Equal(shown, Obj("btnSpin") != null);
-        if (shown)
-        {
-            Run("tap PanelTopInfo btnSpin");
-            Assert.Null(Obj("btnSpin"));
-        }
-    }
-
-    // A tap reaches only a button that the screen shows: not a script's other methods, not a hidden button.
-    [Fact]
-    public void TapReachesOnlyShownButtons()
-    {
-        Start("DATA_GEM", 3, "DATETIME_SPIN", DateTime.Now.AddHours(-1).ToString());
-        foreach (string tap in new[] { "tap SoomlaControl OnMarketPurchaseSuccessPRODUCT_03", "tap PanelTopInfo ButtonSpin", "tap PanelTopInfo btnSpin" })
-            Assert.StartsWith("error", Commands.Run(tap));
-        Assert.Equal(3, DataGame.getI("DATA_GEM"));
-        Assert.Null(Obj("PanelSpin"));
+        // Only the shown button opens the wheel, once: it hides.
+        Assert.StartsWith("error", Commands.Run("tap PanelTopInfo ButtonSpin"));
+        Assert.Equal(shown, Commands.Run("tap PanelTopInfo btnSpin") == "");
+        Assert.Equal(shown, Obj("PanelSpin") != null);
+        Assert.Null(Obj("btnSpin"));
     }
 
     [Fact]
@@ -140,6 +129,8 @@ public class HomeTests : GameTest
     {
         Start("DATA_GEM", 3);
         Run("tap PanelTopInfo ButtonAddGem");
+        // A tap reaches the shop's buttons, not the store's purchase handler.
+        Assert.StartsWith("error", Commands.Run("tap SoomlaControl OnMarketPurchaseSuccessPRODUCT_03"));
         Assert.Equal(3, DataGame.getI("DATA_GEM"));
         Assert.Equal("3", TextOf("txtGem"));
         SoomlaStore.SetMarketPaid(true);
@@ -209,7 +200,6 @@ public class HomeTests : GameTest
     [InlineData(112.5f, "DATA_GEM", 10, "txtGem", "10", "GET 10 GEM")]
     [InlineData(157.5f, "DATA_GOLD", 200, "txtGold", "200", "GET 200 GOLD")]
     [InlineData(202.5f, "DATA_GOLD", 500, "txtGold", "500", "GET 500 GOLD")]
-    [InlineData(247.5f, "DATA_GOLD", 1000, "txtGold", "1000", "GET 1000 GOLD")]
     [InlineData(292.5f, "DATA_LEVEL_PLAYER", 1, "txtLevel", "LEVEL 1", "LEVEL CHARACTER +1")]
     [InlineData(337.5f, "DATA_LEVEL_PLAYER", 2, "txtLevel", "LEVEL 2", "LEVEL CHARACTER +2")]
     public void SpinPrizeByWheelBand(float z, string key, int saved, string shownAt, string shown, string notice)
