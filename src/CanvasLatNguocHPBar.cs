@@ -9,9 +9,12 @@ public class CanvasLatNguocHPBar : MonoBehaviour {
 	
 	void OnEnable()
 	{
-		// Each enable adds another repeating invoke and none are cancelled, so repeated enables
-		// stack duplicate calls.
 		InvokeRepeating("invokeLookAt",0.5f,0.5f);
+	}
+
+	void OnDisable()
+	{
+		CancelInvoke("invokeLookAt");
 	}
 
 	void invokeLookAt()

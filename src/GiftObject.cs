@@ -80,6 +80,11 @@ public class GiftObject : MonoBehaviour
         health += levelGift;
 
         health = Mathf.Clamp(health, 2, 6);
+        // A pooled chest may still show the model of the level it rolled before.
+        modelGift1.SetActive(false);
+        modelGift2.SetActive(false);
+        modelGift3.SetActive(false);
+        modelGift4.SetActive(false);
         switch (levelGift)
         {
             case 1:

@@ -55,6 +55,7 @@ public class MonsterAnim : MonoBehaviour {
 	/// </summary>
 	public void  ActionDie ()
 	{
+        StopAllCoroutines();
         int numDie = Random.Range(0, 2);
         switch (numDie)
         {

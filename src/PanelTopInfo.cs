@@ -51,7 +51,7 @@ public class PanelTopInfo : MonoBehaviour {
     public void ButtonSpin()
     {
         // The 24-hour wait starts when the panel opens, not when the wheel stops.
-        DataGame.setS("DATETIME_SPIN", System.DateTime.Now.ToString());
+        DataGame.setS("DATETIME_SPIN", System.DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture));
         btnSpin.SetActive(false);
 
         panelSpin.Show();
@@ -112,12 +112,12 @@ public class PanelTopInfo : MonoBehaviour {
         // that the button shows only once 24 hours pass: 30 hours ago shows it, 23.5 hidden.
         if(DataGame.getS("DATETIME_SPIN") == string.Empty)
         {
-            DataGame.setS("DATETIME_SPIN", System.DateTime.Now.ToString());
+            DataGame.setS("DATETIME_SPIN", System.DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture));
             btnSpin.SetActive(true);
         }
         else
         {
-            System.DateTime oldDate = System.DateTime.Parse(DataGame.getS("DATETIME_SPIN"));
+            System.DateTime oldDate = System.DateTime.Parse(DataGame.getS("DATETIME_SPIN"), System.Globalization.CultureInfo.InvariantCulture);
             System.TimeSpan difference = System.DateTime.Now - oldDate;
             if(difference.TotalHours >= 24)
             {

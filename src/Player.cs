@@ -402,8 +402,8 @@ using System.Collections;
 
           /// <summary>
           /// Gift amounts scale with gift level. Health and exp add a fifth of their maximum per
-          /// level, so a level 2 health gift with a maximum of 500 adds 200. Coins add 200 gold per
-          /// level.
+          /// level, so a level 2 health gift with a maximum of 500 adds 200, health up to its
+          /// maximum. Coins add 200 gold per level.
           /// </summary>
           public void SetGiftReward(int category,int levelGift)
           {
@@ -411,7 +411,7 @@ using System.Collections;
               {
                   case (int)CategoryGift.AddHP:
                       float timeaddhp = dtoPlayer.hpMax / 5f;
-                      dtoPlayer.hpCurrent += timeaddhp * levelGift;
+                      dtoPlayer.hpCurrent = Mathf.Clamp(dtoPlayer.hpCurrent + timeaddhp * levelGift, 0f, dtoPlayer.hpMax);
                       panelInfoPlayer.SetValueHP(dtoPlayer.hpCurrent, dtoPlayer.hpMax);
                       effect_Player_Control.setActionEffectHPFull();
                         SoundControl.instance.playFXCollectHP();

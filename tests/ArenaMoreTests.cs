@@ -181,6 +181,15 @@ public class ArenaMoreTests : GameTest
         Assert.Equal(40f, Get<Slider>("sliderExp").value);
         Assert.True(Player.instance.effect_Player_Control.effectLevelUp.activeSelf);
         Assert.Contains("clipCollectExp", Played);
+        // Back for the next wave, each pooled chest shows only its new level's model.
+        Kill(10);
+        Host.Wait(6f);
+        Transform chests = Obj("parentSet").transform;
+        for (int i = 0; i < chests.childCount; i++)
+        {
+            GiftObject c = chests.GetChild(i).GetComponent<GiftObject>();
+            Assert.Single(new[] { c.modelGift1, c.modelGift2, c.modelGift3, c.modelGift4 }, m => m.activeSelf);
+        }
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 // The menu (GameHome): its jobs (options, gold and gem store, daily spin, share, achievements, character panel) and the rules they rest on.
 using System;
+using System.Globalization;
 using System.Linq;
 using GooglePlayGames;
 using Soomla.Store;
@@ -14,6 +15,8 @@ public class HomeTests : GameTest
     [Fact]
     public void Job01_Opening()
     {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("ar-SA");
         Start("HIGHT_KILL", 7, "DATA_GOLD", 300, "DATA_GEM", 12, "DATA_LEVEL_PLAYER", 4, "PLAYER_CLOTHER", 2, "DATA_MUSIC", 0.8f);
         Assert.True(Music.isPlaying);
         Assert.Equal("clipMusicGame", Music.clip.name);
@@ -27,6 +30,13 @@ public class HomeTests : GameTest
         // A first run (no DATETIME_SPIN) shows the spin button and records the time.
         Assert.NotNull(Obj("btnSpin"));
         Assert.NotEqual("", DataGame.getS("DATETIME_SPIN"));
+        // A later launch under another region reads that time back: under 24 hours, hidden.
+        CultureInfo.CurrentCulture = new CultureInfo("en-US");
+        Host.LoadScene("GameHome");
+        Host.Frame();
+        Assert.Empty(Host.Errors);
+        Assert.Null(Obj("btnSpin"));
+        CultureInfo.CurrentCulture = culture;
     }
 
     [Theory]
@@ -34,7 +44,7 @@ public class HomeTests : GameTest
     [InlineData(23.5, false)]
     public void SpinButtonShowsOnly24HoursAfterLastSpin(double hoursAgo, bool shown)
     {
-        Start("DATETIME_SPIN", DateTime.Now.AddHours(-hoursAgo).ToString());
+        Start("DATETIME_SPIN", DateTime.Now.AddHours(-hoursAgo).ToString(CultureInfo.InvariantCulture));
         Assert.Equal(shown, Obj("btnSpin") != null);
         // Only the shown button opens the wheel, once: it hides.
         Assert.StartsWith("error", Commands.Run("tap PanelTopInfo ButtonSpin"));
@@ -161,9 +171,9 @@ public class HomeTests : GameTest
     [Fact]
     public void Job06_DailySpin()
     {
-        Start("DATETIME_SPIN", DateTime.Now.AddHours(-30).ToString());
+        Start("DATETIME_SPIN", DateTime.Now.AddHours(-30).ToString(CultureInfo.InvariantCulture));
         Run("tap PanelTopInfo btnSpin");
-        Assert.True((DateTime.Now - DateTime.Parse(DataGame.getS("DATETIME_SPIN"))).TotalMinutes < 1);
+        Assert.True((DateTime.Now - DateTime.Parse(DataGame.getS("DATETIME_SPIN"), CultureInfo.InvariantCulture)).TotalMinutes < 1);
         PanelSpin spin = Get<PanelSpin>("PanelSpin");
         Transform wheel = spin.rotateSpin;
         Run("tap PanelSpin ButtonSpin");
