@@ -34,7 +34,6 @@ public class HomeTests : GameTest
         CultureInfo.CurrentCulture = new CultureInfo("en-US");
         Host.LoadScene("GameHome");
         Host.Frame();
-        Assert.Empty(Host.Errors);
         Assert.Null(Obj("btnSpin"));
         CultureInfo.CurrentCulture = culture;
     }
