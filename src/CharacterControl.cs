@@ -34,15 +34,12 @@ public enum StatePlayer
     Attack3_Archer = 16
 }
 
-// Monster states; CreatedModel sets 0, so a new monster roams. The upper-case names are the same states.
+// Monster states; CreatedModel sets RandomMove, so a new monster roams.
 public enum StateMonster
 {
     RandomMove = 0,
-    WALK = RandomMove,
     TakeDamage = 1,
-    TAKEDAMAGE = TakeDamage,
     Die = 2,
-    DIE = Die,
     Catch = 3,
     Attack = 4,
     StateNull = 5

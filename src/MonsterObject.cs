@@ -48,7 +48,7 @@ public class MonsterObject : MonoBehaviour {
         monsterModel.SetActive(true);
 
         monsterMove = gameObject.GetComponent<MonsterMove>();
-        monsterMove.stateMonster = 0;
+        monsterMove.stateMonster = (int)StateMonster.RandomMove;
 
         // Each monster gets its own attack delay between 1 and 2 seconds, so their attacks are
         // spread out.
@@ -81,7 +81,7 @@ public class MonsterObject : MonoBehaviour {
     /// </summary>
     public void TakeDamage( float takedamage,int categoryAttack)
     {
-        if(monsterMove.stateMonster==(int)StateMonster.DIE)
+        if(monsterMove.stateMonster==(int)StateMonster.Die)
         {
             return;
         }
@@ -100,7 +100,7 @@ public class MonsterObject : MonoBehaviour {
         dtoMonster.hpCurrent -= takedamage;
         uiCanvasWorldMonster.SetFlyText((int)takedamage);
         uiCanvasWorldMonster.setValue(dtoMonster.hpCurrent, dtoMonster.hpMax);
-        monsterMove.stateMonster = (int)StateMonster.TAKEDAMAGE;
+        monsterMove.stateMonster = (int)StateMonster.TakeDamage;
 
         if (monsterAnim!=null)
         {
@@ -132,7 +132,7 @@ public class MonsterObject : MonoBehaviour {
 	
 	public void  Die ()
 	{
-        monsterMove.stateMonster = (int)StateMonster.DIE;
+        monsterMove.stateMonster = (int)StateMonster.Die;
         monsterMove.navMeshAgent.Stop();
         monsterAnim.ActionDie();
 
@@ -151,9 +151,9 @@ public class MonsterObject : MonoBehaviour {
     {
         yield return new WaitForSeconds(1f);
 
-        if(monsterMove.stateMonster!=(int)StateMonster.DIE)
+        if(monsterMove.stateMonster!=(int)StateMonster.Die)
         {
-            monsterMove.stateMonster = (int)StateMonster.WALK;
+            monsterMove.stateMonster = (int)StateMonster.RandomMove;
             monsterMove.ResumeTakeDamage();
         }
     }
