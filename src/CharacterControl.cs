@@ -14,7 +14,7 @@ public enum AttackColliderCategory
 public delegate void ButtonOK();
 public delegate void ButtonYes();
 
-// Player states held in Utils.statePlayer (PlayerAnim and PanelButtonControl use these numbers).
+// Player states held in Utils.statePlayer (PlayerAnim uses these numbers).
 public enum StatePlayer
 {
     IDLE = 0,

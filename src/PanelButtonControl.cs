@@ -6,22 +6,22 @@ public class PanelButtonControl : MonoBehaviour
 
     public void ButtonAttack()
     {
-        // State 4 or a stopped game ignores input.
-        if (Utils.statePlayer == 4 || !Utils.gameRun)
+        // Defending or a stopped game ignores input.
+        if (Utils.statePlayer == (int)StatePlayer.DEFEND || !Utils.gameRun)
         {
             return;
         }
-        // Outside the melee attack states 5 to 7 with no queued hits, start the combo; otherwise
+        // Outside the melee attack states with no queued hits, start the combo; otherwise
         // further presses queue hits up to a stack of 3.
-        if ((Utils.statePlayer != 5 && Utils.statePlayer != 6 && Utils.statePlayer != 7) && player.stackAttack == 0)
+        if ((Utils.statePlayer != (int)StatePlayer.Attack1 && Utils.statePlayer != (int)StatePlayer.Attack2 && Utils.statePlayer != (int)StatePlayer.Attack3) && player.stackAttack == 0)
         {
-            player.SetState(5);
+            player.SetState((int)StatePlayer.Attack1);
             player.stackAttack = 1;
         }
         else
         {
 
-            if (Utils.statePlayer == 5 && player.stackAttack == 1)
+            if (Utils.statePlayer == (int)StatePlayer.Attack1 && player.stackAttack == 1)
             {
                 player.stackAttack = 2;
             }
@@ -38,20 +38,20 @@ public class PanelButtonControl : MonoBehaviour
 
     public void ButtonAttackArcher()
     {
-        if (Utils.statePlayer == 4 || !Utils.gameRun)
+        if (Utils.statePlayer == (int)StatePlayer.DEFEND || !Utils.gameRun)
         {
             return;
         }
-        // Same queued-combo scheme as melee, using archer states 14 to 16 and a separate stack.
-        if ((Utils.statePlayer != 14 && Utils.statePlayer != 15 && Utils.statePlayer != 16) && player.stackAttackArcher == 0)
+        // Same queued-combo scheme as melee, using the archer attack states and a separate stack.
+        if ((Utils.statePlayer != (int)StatePlayer.Attack1_Archer && Utils.statePlayer != (int)StatePlayer.Attack2_Archer && Utils.statePlayer != (int)StatePlayer.Attack3_Archer) && player.stackAttackArcher == 0)
         {
-            player.SetState(14);
+            player.SetState((int)StatePlayer.Attack1_Archer);
             player.stackAttackArcher = 1;
         }
         else
         {
 
-            if (Utils.statePlayer == 14 && player.stackAttackArcher == 1)
+            if (Utils.statePlayer == (int)StatePlayer.Attack1_Archer && player.stackAttackArcher == 1)
             {
                 player.stackAttackArcher = 2;
             }
