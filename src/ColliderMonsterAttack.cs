@@ -19,8 +19,8 @@ public class ColliderMonsterAttack : MonoBehaviour {
 
         if (coll.tag == "Player")
         {
-            Player tower = coll.gameObject.GetComponent<Player>();
-            tower.TakeDamage(monsterObject.dtoMonster.damage);
+            Player player = coll.gameObject.GetComponent<Player>();
+            player.TakeDamage(monsterObject.dtoMonster.damage);
         }
     }
 }
