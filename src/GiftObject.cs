@@ -87,16 +87,16 @@ public class GiftObject : MonoBehaviour
         modelGift4.SetActive(false);
         switch (levelGift)
         {
-            case 1:
+            case GiftControl.GIFT_LEVEL_1:
                 modelGift1.SetActive(true);
                 break;
-            case 2:
+            case GiftControl.GIFT_LEVEL_2:
                 modelGift2.SetActive(true);
                 break;
-            case 3:
+            case GiftControl.GIFT_LEVEL_3:
                 modelGift3.SetActive(true);
                 break;
-            case 4:
+            case GiftControl.GIFT_LEVEL_4:
                 modelGift4.SetActive(true);
                 break;
         }
